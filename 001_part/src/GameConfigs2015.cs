@@ -263,7 +263,7 @@ public class GameConfigs2015 : MonoBehaviour
 			"http://mailhost.example/apps/bribevia_emailid.php?emailid=",
 			lvl,
 			"&gameno=",
-			gameConfigs.mee.gameXML_ID
+			gameConfigs.mee.gameXML_ID.ToString()
 		}));
 		yield return www;
 		if (www.error == null)
