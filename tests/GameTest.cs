@@ -36,10 +36,52 @@ public abstract class GameTest : IDisposable
 
     protected GameTest()
     {
-        for (int i = 0; i < fields.Length; i++)
-            fields[i].SetValue(null, Fresh(initial[i]));
+        Reset();
         Console.SetOut(log);
     }
+
+    static void Reset()
+    {
+        for (int i = 0; i < fields.Length; i++)
+            fields[i].SetValue(null, Fresh(initial[i]));
+    }
+
+    /// <summary>
+    /// A new start of the program that keeps the saved prefs, as the example does with its prefs file.
+    /// </summary>
+    protected static void Restart()
+    {
+        var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+        PlayerPrefs.Load(file);
+        PlayerPrefs.Save();
+        Reset();
+        PlayerPrefs.Load(file);
+        File.Delete(file);
+    }
+
+    /// <summary>
+    /// Starts the game as the example does and runs the frames that the config load takes.
+    /// </summary>
+    protected static void StartGame(params string[] urls)
+    {
+        Host.Start(urls);
+        Frames(3);
+    }
+
+    /// <summary>
+    /// The file:// address of a copy of the shipped config with the given text replaced.
+    /// </summary>
+    protected static string Config(params (string from, string to)[] changes)
+    {
+        var xml = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Resources", "allcommon.xml"));
+        foreach (var (from, to) in changes)
+            xml = xml.Replace(from, to);
+        var file = Path.GetTempFileName();
+        File.WriteAllText(file, xml);
+        return new Uri(file).AbsoluteUri;
+    }
+
+    protected const string MissingFile = "file:///nonexistent/config.xml";
 
     public void Dispose() => Console.SetOut(console);
 

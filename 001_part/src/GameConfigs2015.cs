@@ -150,8 +150,8 @@ public class GameConfigs2015 : MonoBehaviour
 
 	public static void moreGames()
 	{
-		Debug.Log("mg link : " + gameConfigs.MoreAdClickLink);
-		Application.OpenURL(gameConfigs.MoreAdClickLink);
+		Debug.Log("mg link : " + gameConfigs.menuAdClickLink);
+		Application.OpenURL(gameConfigs.menuAdClickLink);
 	}
 
 	public void OnRateClicked(string clicked)
@@ -231,7 +231,7 @@ public class GameConfigs2015 : MonoBehaviour
 		}
 		if (dataa.Contains("bribevia3_"))
 		{
-			string s = dataa.Substring(7, dataa.Length - 7);
+			string s = dataa.Substring(10, dataa.Length - 10);
 			PlayerPrefs.SetInt("UnloackedLevelsCount", int.Parse(s));
 		}
 	}

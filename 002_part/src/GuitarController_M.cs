@@ -495,13 +495,14 @@ public class GuitarController_M : MonoBehaviour {
     }
     /// <summary>
     /// Counts delayValue down once per frame during playback, then plays the next note. For
-    /// example, a stored delay of 30 counts down for 30 frames and plays on the frame after.
+    /// example, a stored delay of 30 counts down for 29 frames and plays on the 30th, the gap it was
+    /// recorded with.
     /// </summary>
     void delaydec()
     {
         if (iPlay)
         {
-            if (delayValue > 0)
+            if (delayValue > 1)
             {
                 delayValue--;
             }
