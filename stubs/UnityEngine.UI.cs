@@ -3,12 +3,12 @@ namespace UnityEngine.UI
 {
     public class Image : MonoBehaviour
     {
-        public Sprite sprite;
+        public Sprite sprite { get; set; }
     }
 
     public class Text : MonoBehaviour
     {
-        public string text;
+        public string text { get; set; }
     }
 
     public class Button : MonoBehaviour

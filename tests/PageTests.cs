@@ -46,14 +46,13 @@ public class PageTests : GameTest
         Assert.Equal(2, Count("Plug-in SHOWADMOB()"));
     }
 
-    [Theory]
-    [InlineData("", 1)]
-    [InlineData("shown", 0)]
-    public void An_AdMob_answer_that_is_not_shown_asks_for_a_load(string answer, int loads)
+    [Fact]
+    public void An_AdMob_ad_that_is_not_ready_is_asked_for_again()
     {
-        Host.Run("answer SHOWADMOB " + answer);
+        Host.Run("answer SHOWADMOB");
         Host.Run("gameConfigs runActions levelcompletpage 1");
-        Assert.Equal(loads, Count("Plug-in LOADADMOB()"));
+        Assert.Equal(1, Count("Plug-in LOADADMOB()"));
+        Assert.Equal(1, Count("Plug-in showUnityMsg(Error you are using Old Jar file, Take latest Jar from Pellato TM )"));
     }
 
     [Fact]
