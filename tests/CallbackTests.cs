@@ -52,9 +52,11 @@ public class CallbackTests : GameTest
     [Fact]
     public void A_claim_gives_the_lives_only_once_the_game_is_installed()
     {
-        StartGame();
+        StartGame(Config(("http://ads.example/moregames/", Folder("piano.jpg"))));
         Host.Run("gameConfigs runActions menupage 1");
         Assert.Equal("com.example.piano", GameConfigs2015.currenGame);
+        Frames(1);
+        Assert.NotNull(GameConfigs2015.newGamePic);
         Host.Run("gameConfigs downLoadNewGame");
         Assert.Equal(1, Count("OpenURL market://details?id=com.example.piano&referrer=TrainSim2016_2lives"));
 

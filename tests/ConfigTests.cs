@@ -19,7 +19,10 @@ public class ConfigTests : GameTest
     [Fact]
     public void The_config_sets_the_page_actions_the_popups_and_the_more_games()
     {
-        StartGame(Config(("st=\"1_2_13\"", "st=\"1_25_3r\""), ("adtoaddelay=\"90\"", "adtoaddelay=\"40\"")));
+        var pictures = Folder("flute.jpg", "free.png");
+        StartGame(Config(("st=\"1_2_13\"", "st=\"1_25_3r\""), ("adtoaddelay=\"90\"", "adtoaddelay=\"40\""),
+            ("http://ads.example/moregames/", pictures), ("http://ads.example/freegame.png", pictures + "free.png")));
+        Frames(1);
         Assert.Equal(40, gameConfigs.mee.AdmobTimer);
         Assert.Equal(new[] { "Actionchartboost" }, gameConfigs.INGAMEfs);
         Assert.Equal(new[] { "Actionchartboost" }, gameConfigs.OTHERSfs);
@@ -33,6 +36,9 @@ public class ConfigTests : GameTest
         Assert.Equal(new[] { "market://details?id=com.example.flute", null }, GameConfigs2015.allMoregamesLinkData);
         Assert.Equal(new[] { "com.example.banjo" }, GameConfigs2015.FreeCashGames);
         Assert.Equal(new[] { 500 }, GameConfigs2015.FreeCashCoins);
+        Assert.Equal(new[] { 3, 7 }, GameConfigs2015.RateLevels_ex);
+        Assert.Equal(new[] { pictures + "flute.jpg" }, GameConfigs2015.MoreGameImages.Keys);
+        Assert.NotNull(GameConfigs2015.FreeDownloaadGamePic);
     }
 
     [Theory]

@@ -81,6 +81,17 @@ public abstract class GameTest : IDisposable
         return new Uri(file).AbsoluteUri;
     }
 
+    /// <summary>
+    /// The file:// address, ending in a slash, of a new folder that holds the named files.
+    /// </summary>
+    protected static string Folder(params string[] files)
+    {
+        var folder = Directory.CreateTempSubdirectory().FullName;
+        foreach (var file in files)
+            File.WriteAllText(Path.Combine(folder, file), "picture");
+        return new Uri(folder + "/").AbsoluteUri;
+    }
+
     protected const string MissingFile = "file:///nonexistent/config.xml";
 
     public void Dispose() => Console.SetOut(console);
