@@ -120,16 +120,20 @@ public class ConfigTests : GameTest
     }
 
     [Fact]
-    public void The_scene_change_keeps_the_config_object_and_hides_the_loader_and_G_plus_buttons()
+    public void The_scene_change_keeps_the_config_object_and_hides_the_G_plus_buttons_outside_the_menu()
     {
         StartGame();
         Frames(5);
         Assert.Equal("MenuScene", Application.loadedLevelName);
         Assert.NotNull(GameObject.Find("AsyncLoaderObj"));
         Assert.Null(GameObject.Find("ImageLoader"));
-        Assert.Equal(1, Count("G+ buttons hidden"));
+        Assert.Equal(0, Count("G+ buttons hidden"));
 
         Host.Run("Guitar String4");
         Assert.Equal(1, Count("prirovex in LEVELCOMPLETE_page_____________________"));
+
+        Engine.AddScene("Level", () => { });
+        Engine.LoadScene("Level");
+        Assert.Equal(1, Count("G+ buttons hidden"));
     }
 }

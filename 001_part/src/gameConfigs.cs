@@ -387,7 +387,7 @@ public class gameConfigs : MonoBehaviour {
 	{
 		AsyncLoaderObj.SendMessage ("hideme", SendMessageOptions.DontRequireReceiver);
 		
-		if(Application.loadedLevelName!="Menu")
+		if(Application.loadedLevelName!="MenuScene")
 			if(PlusButtonsAPIExample.mee!=null)
 			
 			PlusButtonsAPIExample.mee.HideButtons();
