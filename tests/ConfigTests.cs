@@ -41,6 +41,18 @@ public class ConfigTests : GameTest
         Assert.NotNull(GameConfigs2015.FreeDownloaadGamePic);
     }
 
+    [Fact]
+    public void In_rotation_AdMob_takes_turns_with_the_interstitial()
+    {
+        StartGame(Config(("st=\"1_2_13\"", "st=\"1_2_3r\"")));
+        Host.Run("gameConfigs runActions levelcompletpage 1");
+        Assert.Equal(1, Count("Plug-in SHOWADMOB()"));
+        Frames(91 * 30);
+        Host.Run("gameConfigs runActions levelcompletpage 1");
+        Assert.Equal(1, Count("Plug-in SHOWADMOB()"));
+        Assert.Equal(1, Count("Interstitial ad shown"));
+    }
+
     [Theory]
     [InlineData("0", 1)]
     [InlineData("1", 0)]
