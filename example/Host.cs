@@ -134,8 +134,8 @@ public static class Host
             try
             {
                 var result = method.Invoke(method.IsStatic ? null : component, Arguments(method.GetParameters(), words.Skip(2).ToArray()));
-                if (result != null)
-                    Console.WriteLine(words[1] + " returned " + result);
+                if (method.ReturnType != typeof(void))
+                    Console.WriteLine(words[1] + " returned " + (result ?? "null"));
             }
             catch (Exception e)
             {

@@ -27,6 +27,7 @@ namespace UnityEngine
         public static implicit operator bool(Object o) => Alive(o);
         public override bool Equals(object o) => base.Equals(o);
         public override int GetHashCode() => base.GetHashCode();
+        public override string ToString() => name + " (" + GetType().FullName + ")";
 
         public static void Destroy(Object obj)
         {
