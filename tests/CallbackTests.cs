@@ -52,7 +52,7 @@ public class CallbackTests : GameTest
     [Fact]
     public void A_claim_gives_the_lives_only_once_the_game_is_installed()
     {
-        StartGame(Config(("http://ads.example/moregames/", Folder("piano.jpg"))));
+        StartGame(Config(("http://ads.example/newgames/", Folder("piano.jpg"))));
         Host.Run("gameConfigs runActions menupage 1");
         Assert.Equal("com.example.piano", GameConfigs2015.currenGame);
         Frames(1);

@@ -88,25 +88,29 @@ public class ConfigTests : GameTest
 
     int Installs() => log.ToString().Split("Error at install to server..").Length - 1;
 
-    [Fact]
-    public void A_click_on_the_menu_ad_opens_its_link_with_a_referrer_and_loads_the_menu()
+    [Theory]
+    [InlineData("640 400", "MenuAdClicked", 1)]
+    [InlineData("1200 750", "MenuAdClosed", 0)]
+    public void A_click_on_the_menu_ad_opens_its_link_with_a_referrer_and_its_close_button_does_not_and_both_load_the_menu(string click, string hit, int opened)
     {
         StartGame(Config(("http://ads.example/menuad_landscape.png", Config())));
         var ad = GameObject.Find("New Game Object").GetComponent<GUITexture>();
         Assert.Equal(new Rect(0, 0, 1280, 800), ad.GetScreenRect());
         Assert.NotEmpty(((Texture2D)ad.texture).bytes);
 
-        Host.Run("click 640 400");
-        Assert.Equal(1, Count("Analytics hit NewAd/MenuAdClicked//-1"));
-        Assert.Equal(1, Count("OpenURL " + MenuAdLink + "&referrer=com.example.guitar_menuad"));
+        Host.Run("click " + click);
+        Assert.Equal(1, Count("Analytics hit NewAd/" + hit + "//-1"));
+        Assert.Equal(opened, Count("OpenURL " + MenuAdLink + "&referrer=com.example.guitar_menuad"));
         Frames(4);
         Assert.Equal("MenuScene", Application.loadedLevelName);
     }
 
-    [Fact]
-    public void Without_the_menu_ad_the_menu_loads_after_the_load_time_and_the_percent_follows()
+    [Theory]
+    [InlineData("st=\"1_", "st=\"0_")]
+    [InlineData("img2=\"http://ads.example/menuad_landscape.png\"", "img2=\"\"")]
+    public void Without_the_menu_ad_or_its_picture_the_menu_loads_after_the_load_time_and_the_percent_follows(string from, string to)
     {
-        StartGame(Config(("st=\"1_", "st=\"0_")));
+        StartGame(Config((from, to)));
         Frames(25);
         Assert.Equal("Loading", Application.loadedLevelName);
         var percent = GameObject.Find("ProgressStatus").GetComponent<Text>();

@@ -67,6 +67,7 @@ public class PageTests : GameTest
     [Theory]
     [InlineData("0.9", true)]
     [InlineData("1.0", false)]
+    [InlineData("1.0.1", false)]
     public void The_menu_page_shows_the_update_popup_only_when_the_store_version_is_newer(string installed, bool shown)
     {
         Host.Run("answer getVersionName " + installed);

@@ -362,9 +362,9 @@ public class GameConfigs2015 : MonoBehaviour
 	{
 	}
 
-	public static string getPngUrl(string str)
+	public static string getPngUrl(string str, string folder)
 	{
-		return GameConfigs2015.MoreGamesPngLocation + str.Split(new char[]
+		return folder + str.Split(new char[]
 		{
 			'.'
 		})[2] + ".jpg";
@@ -402,7 +402,7 @@ public class GameConfigs2015 : MonoBehaviour
 				}
 				else
 				{
-					GameConfigs2015.allMoregamesImgData[i] = GameConfigs2015.getPngUrl(value);
+					GameConfigs2015.allMoregamesImgData[i] = GameConfigs2015.getPngUrl(value, GameConfigs2015.MoreGamesPngLocation);
 					GameConfigs2015.allMoregamesLinkData[i] = GameConfigs2015.getLinkToUrl(value);
 					GameConfigs2015.mee.StartCoroutine(GameConfigs2015.loadMgImage(i));
 				}
@@ -442,7 +442,7 @@ public class GameConfigs2015 : MonoBehaviour
 		if (PlayerPrefs.GetString("CClaiming", string.Empty) != string.Empty)
 		{
 			GameConfigs2015.currenGame = PlayerPrefs.GetString("CClaiming");
-			string uri = GameConfigs2015.getPngUrl(PlayerPrefs.GetString("CClaiming"));
+			string uri = GameConfigs2015.getPngUrl(PlayerPrefs.GetString("CClaiming"), GameConfigs2015.newGamesPngLocation);
 			MonoBehaviour.print("--- image load link 111:::" + uri);
 			GameConfigs2015.mee.StartCoroutine(GameConfigs2015.loadImage(uri));
 			return;
@@ -452,7 +452,7 @@ public class GameConfigs2015 : MonoBehaviour
 			if (text != null && !PlayerPrefs.GetString("newgames", string.Empty).Contains(text))
 			{
 				GameConfigs2015.currenGame = text;
-				string uri2 = GameConfigs2015.getPngUrl(GameConfigs2015.currenGame);
+				string uri2 = GameConfigs2015.getPngUrl(GameConfigs2015.currenGame, GameConfigs2015.newGamesPngLocation);
 				MonoBehaviour.print("--- image load link 2222:::" + uri2);
 				GameConfigs2015.mee.StartCoroutine(GameConfigs2015.loadImage(uri2));
 				break;

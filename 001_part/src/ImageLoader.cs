@@ -16,12 +16,9 @@ public class ImageLoader : MonoBehaviour
 	{
 		int num;
 		int.TryParse(menuAdVal, out num);
-		if (num == 1)
+		if (num == 1 && imageToLoad != null && imageToLoad.Length > 2)
 		{
-			if (imageToLoad != null && imageToLoad.Length > 2)
-			{
-				base.StartCoroutine(this.LoadImage(imageToLoad));
-			}
+			base.StartCoroutine(this.LoadImage(imageToLoad));
 		}
 		else
 		{
@@ -130,6 +127,10 @@ public class ImageLoader : MonoBehaviour
 
 	private void MovementControl(Vector2 position)
 	{
+		if (new Rect(this.closeButtonIsLeftSide ? (float)(Screen.width / 12) : (float)(Screen.width - Screen.width / 12), 10f, (float)(Screen.width / 15), (float)(Screen.width / 15)).Contains(new Vector2(position.x, (float)Screen.height - position.y)))
+		{
+			return;
+		}
 		if (this.menuImg && this.menuImg.GetComponent<GUITexture>() && this.menuImg.GetComponent<GUITexture>().GetScreenRect().Contains(position))
 		{
 			Analytics.gua.sendEventHit("NewAd", "MenuAdClick", null, -1);

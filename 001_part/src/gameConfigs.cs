@@ -3,6 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 using UnityEngine.UI;
 using UnityEngine.CrashLog;
 public class gameConfigs : MonoBehaviour {
@@ -261,6 +262,10 @@ public class gameConfigs : MonoBehaviour {
 		}
 		
 	}
+	// A version name such as 1.10 or 1.0.2, compared part by part; a name of one part counts as N.0.
+	static Version versionOf(string name){
+		return new Version(name.Contains(".") ? name : name+".0");
+	}
 	public void runActions(string actionn,int levelNumber){
 		currentLevelNumberU5=levelNumber;
 		
@@ -272,8 +277,8 @@ public class gameConfigs : MonoBehaviour {
 				AndroidJavaClass jc5gg= new AndroidJavaClass("com.example.passmsg.MainActivity");
 				string version = jc5gg.CallStatic<string>("getVersionName");
 				
-				Debug.Log("Renlatia versions "+float.Parse(playStoreVersion)+">"+float.Parse(version));
-				if(float.Parse(playStoreVersion)>float.Parse(version)&& isUdatePopup==false)
+				Debug.Log("Renlatia versions "+versionOf(playStoreVersion)+">"+versionOf(version));
+				if(versionOf(playStoreVersion)>versionOf(version)&& isUdatePopup==false)
 				{
 					Debug.Log("Renlatia Update version Now..");
 					if(updatePopup)
@@ -505,8 +510,8 @@ public class gameConfigs : MonoBehaviour {
 			Screen.fullScreen=true;
 		else
 			Screen.fullScreen=false;
-		LcAdDelay=float.Parse(((XmlNode)mee.xmlDoc).SelectNodes("gameconfigs/skip")[0].Attributes.GetNamedItem("lcaddelay").Value);
-		LfAdDelay=float.Parse(((XmlNode)mee.xmlDoc).SelectNodes("gameconfigs/skip")[0].Attributes.GetNamedItem("lfaddelay").Value);
+		LcAdDelay=float.Parse(((XmlNode)mee.xmlDoc).SelectNodes("gameconfigs/skip")[0].Attributes.GetNamedItem("lcaddelay").Value,CultureInfo.InvariantCulture);
+		LfAdDelay=float.Parse(((XmlNode)mee.xmlDoc).SelectNodes("gameconfigs/skip")[0].Attributes.GetNamedItem("lfaddelay").Value,CultureInfo.InvariantCulture);
 		GameConfigs2015.mee.setMoreGames();
 		
 		
@@ -559,7 +564,7 @@ public class gameConfigs : MonoBehaviour {
 				RateLevels_ex.Add(int.Parse(data_ex[i]));
 			}
 		}
-		if( nodes3.Attributes.GetNamedItem("ratecoins").Value != null && nodes3.Attributes.GetNamedItem("ratecoins").Value.Length > 0)
+		if( nodes3.Attributes.GetNamedItem("ratecoins") != null && nodes3.Attributes.GetNamedItem("ratecoins").Value.Length > 0)
 		{
 			Rate_Coins= int.Parse(nodes3.Attributes.GetNamedItem("ratecoins").Value.ToString());
 		}else{
