@@ -48,7 +48,7 @@ public class gameConfigs : MonoBehaviour {
 	public static string ACTION_Admob="Actionadmob";
 	public static string ACTION_Chart="Actionchartboost";
 	public static string ACTION_Promo="Actionpromo";
-	float adshowenAt=-90;
+	float adShownAt=-90;
 	int requestAt=75;
 	public static string menuAdClickLink=string.Empty;
 	public static string MoreAdClickLink=string.Empty;
@@ -82,7 +82,7 @@ public class gameConfigs : MonoBehaviour {
 	
 	public static bool IsSubscribePopupOpened;
 	
-	static bool isUdatePopup=false;
+	static bool isUpdatePopupShown=false;
 	public static string gamePackageID=string.Empty;
 	public static string playStoreVersion="0.1";
 	
@@ -185,8 +185,8 @@ public class gameConfigs : MonoBehaviour {
 	TextAsset textAsset;
 	public XmlDocument xmlDoc;
 	
-	void showAbMobAdFinal5(){
-		if((Time.time>adshowenAt+AdmobTimer) && PlayerPrefs.GetString(NoAdsDone)!="true"){
+	void showAdmobAd(){
+		if((Time.time>adShownAt+AdmobTimer) && PlayerPrefs.GetString(NoAdsDone)!="true"){
 			string AdjarReply;
 			AndroidJavaClass jc = new AndroidJavaClass("com.example.passmsg.MainActivity");
 			AdjarReply=jc.CallStatic<string>("SHOWADMOB");
@@ -198,7 +198,7 @@ public class gameConfigs : MonoBehaviour {
 				firstTimeImpression=true;
 				nextRotAdIs=2;
 				
-				adshowenAt=Time.time;
+				adShownAt=Time.time;
 				print("prirovex ready showing admob in GameConfigs");
 				Invoke("nextRequest",requestAt);
 			}
@@ -241,7 +241,7 @@ public class gameConfigs : MonoBehaviour {
 		jc.CallStatic("LOADADMOB");
 		print("prirovex requesteddd admob...");
 	}
-	void forRateCheck(){
+	void checkBackKey(){
 		if( Input.GetKeyDown(KeyCode.Escape) &&IsSubscribePopupOpened==false ){print("done");
 			Debug.Log("unity Clicked...onEscp");
 			Application.OpenURL(menuAdClickLink);
@@ -278,13 +278,13 @@ public class gameConfigs : MonoBehaviour {
 				string version = jc5gg.CallStatic<string>("getVersionName");
 				
 				Debug.Log("Renlatia versions "+versionOf(playStoreVersion)+">"+versionOf(version));
-				if(versionOf(playStoreVersion)>versionOf(version)&& isUdatePopup==false)
+				if(versionOf(playStoreVersion)>versionOf(version)&& isUpdatePopupShown==false)
 				{
 					Debug.Log("Renlatia Update version Now..");
 					if(updatePopup)
 					{
 						updatePopup.SetActive(true);
-						isUdatePopup=true;
+						isUpdatePopupShown=true;
 					}
 				}
 			}
@@ -337,20 +337,20 @@ public class gameConfigs : MonoBehaviour {
 				if(needAdRotation==false ){
 					
 					Debug.Log("Renlatia no Rotation Ads");
-					showAbMobAdFinal5();
+					showAdmobAd();
 				}
 				if(needAdRotation==true ){
 					Debug.Log("Renlatia in Rotation Mode="+nextRotAdIs);
 					if(nextRotAdIs==1){
-						showAbMobAdFinal5();
+						showAdmobAd();
 					}
 					else if(nextRotAdIs==2)
 					{
-						if((Time.time>adshowenAt+AdmobTimer) && (PlayerPrefs.GetString(NoAdsDone)!="true" || testingBuild==true))
+						if((Time.time>adShownAt+AdmobTimer) && (PlayerPrefs.GetString(NoAdsDone)!="true" || testingBuild==true))
 						{
 							nextRotAdIs=1;
 							gameObject.SendMessage("showInterstitial");
-							adshowenAt=Time.time;
+							adShownAt=Time.time;
 							
 						}
 					}
@@ -410,51 +410,51 @@ public class gameConfigs : MonoBehaviour {
 		xmlDoc.XmlResolver=null;
 		
 		xmlDoc.LoadXml(wwwtext);
-		XmlNode nodes4;
-		nodes4=xmlDoc.SelectNodes("gameconfigs/mpad")[0];
-		if(nodes4.Attributes.GetNamedItem("need").Value=="true" ||testingBuild==true){
+		XmlNode menuAdNode;
+		menuAdNode=xmlDoc.SelectNodes("gameconfigs/mpad")[0];
+		if(menuAdNode.Attributes.GetNamedItem("need").Value=="true" ||testingBuild==true){
 			if(ImageLoader.mee.isPortraitGame==true){
-				menuAdImgPath=nodes4.Attributes.GetNamedItem("img1").Value;
+				menuAdImgPath=menuAdNode.Attributes.GetNamedItem("img1").Value;
 			}
 			else
 			{
-				menuAdImgPath=nodes4.Attributes.GetNamedItem("img2").Value;
+				menuAdImgPath=menuAdNode.Attributes.GetNamedItem("img2").Value;
 			}
 			
 			needMenuAd=true;
-			menuAdClickLink=nodes4.Attributes.GetNamedItem("linkto").Value;
+			menuAdClickLink=menuAdNode.Attributes.GetNamedItem("linkto").Value;
 			print("menu link to "+menuAdClickLink);
 		}
 		
 		
-		XmlNode nodes=xmlDoc.SelectNodes("gameconfigs/g"+gameXML_ID)[0];
-		string[] tempData=nodes.Attributes.GetNamedItem("st").Value.Split('_');
+		XmlNode gameNode=xmlDoc.SelectNodes("gameconfigs/g"+gameXML_ID)[0];
+		string[] tempData=gameNode.Attributes.GetNamedItem("st").Value.Split('_');
 		
 		
 		
 		requestAt=AdmobTimer-15;
-		adshowenAt=-AdmobTimer;
+		adShownAt=-AdmobTimer;
 		try
 		{ 
-			if(nodes.Attributes.GetNamedItem("adtoaddelay")!=null){
-				string tmp=nodes.Attributes.GetNamedItem("adtoaddelay").Value;
+			if(gameNode.Attributes.GetNamedItem("adtoaddelay")!=null){
+				string tmp=gameNode.Attributes.GetNamedItem("adtoaddelay").Value;
 				if(tmp!=null && tmp.Length>0)
 				{
 					AdmobTimer=int.Parse(tmp);
 				}
 			}
 			
-		}catch (Exception e8)
+		}catch (Exception)
 		{
 			Debug.Log("RenlatiaU5 error no adtoaddelay found in xml..");
 		}
 		
 		if(AdmobTimer<15){
 			requestAt=1;
-			adshowenAt=-1;
+			adShownAt=-1;
 		}else{
 			requestAt=AdmobTimer-15;
-			adshowenAt=-AdmobTimer;
+			adShownAt=-AdmobTimer;
 		}
 		
 		if((needMenuAd==true && tempData[0]!=null) ||testingBuild==true ){
@@ -493,41 +493,41 @@ public class gameConfigs : MonoBehaviour {
 		
 		
 		
-		string SkipleveXML=((XmlNode)mee.xmlDoc).SelectNodes("gameconfigs/skip")[0].Attributes.GetNamedItem("levelxmlversion").Value;
-		string storedXMLVERSION=((string)PlayerPrefs. GetString("XMLVersionNew",string.Empty));
+		string levelXMLVersion=mee.xmlDoc.SelectNodes("gameconfigs/skip")[0].Attributes.GetNamedItem("levelxmlversion").Value;
+		string storedXMLVERSION=PlayerPrefs.GetString("XMLVersionNew",string.Empty);
 		
-		if(SkipleveXML!=storedXMLVERSION)
+		if(levelXMLVersion!=storedXMLVERSION)
 		{
 			GameConfigs2015.ShouldUpdateXML=true;
-			PlayerPrefs.SetString("XMLVersionNew",SkipleveXML);
+			PlayerPrefs.SetString("XMLVersionNew",levelXMLVersion);
 		}
 		GameConfigs2015.SetSkipLevel();
 		
 		
-		playStoreVersion=((XmlNode)mee.xmlDoc).SelectNodes("gameconfigs/skip")[0].Attributes.GetNamedItem("gameversion").Value;
-		string isfullscreenn=((XmlNode)mee.xmlDoc).SelectNodes("gameconfigs/skip")[0].Attributes.GetNamedItem("isfullscreen").Value;
+		playStoreVersion=mee.xmlDoc.SelectNodes("gameconfigs/skip")[0].Attributes.GetNamedItem("gameversion").Value;
+		string isfullscreenn=mee.xmlDoc.SelectNodes("gameconfigs/skip")[0].Attributes.GetNamedItem("isfullscreen").Value;
 		if(isfullscreenn=="true")
 			Screen.fullScreen=true;
 		else
 			Screen.fullScreen=false;
-		LcAdDelay=float.Parse(((XmlNode)mee.xmlDoc).SelectNodes("gameconfigs/skip")[0].Attributes.GetNamedItem("lcaddelay").Value,CultureInfo.InvariantCulture);
-		LfAdDelay=float.Parse(((XmlNode)mee.xmlDoc).SelectNodes("gameconfigs/skip")[0].Attributes.GetNamedItem("lfaddelay").Value,CultureInfo.InvariantCulture);
+		LcAdDelay=float.Parse(mee.xmlDoc.SelectNodes("gameconfigs/skip")[0].Attributes.GetNamedItem("lcaddelay").Value,CultureInfo.InvariantCulture);
+		LfAdDelay=float.Parse(mee.xmlDoc.SelectNodes("gameconfigs/skip")[0].Attributes.GetNamedItem("lfaddelay").Value,CultureInfo.InvariantCulture);
 		GameConfigs2015.mee.setMoreGames();
 		
 		
 		
 		//subscribeon
-		XmlNode nodes2=((XmlNode)mee.xmlDoc).SelectNodes("gameconfigs/skip")[0];
-		if(nodes2.Attributes.GetNamedItem("subcribeon")!=null && nodes2.Attributes.GetNamedItem("subcribeon").Value.Length>1)
+		XmlNode skipNode=mee.xmlDoc.SelectNodes("gameconfigs/skip")[0];
+		if(skipNode.Attributes.GetNamedItem("subcribeon")!=null && skipNode.Attributes.GetNamedItem("subcribeon").Value.Length>1)
 		{
-			string wioll=nodes2.Attributes.GetNamedItem("subcribeon").Value;
+			string subscribeLevels=skipNode.Attributes.GetNamedItem("subcribeon").Value;
 			
-			string[] tre=wioll.Split('_');
+			string[] levels=subscribeLevels.Split('_');
 			
 			mee.SubscribePopupInThisLevels=new List<int> ();
 			
-			for(int tr9=0;tr9<tre.Length;tr9++){
-				mee.SubscribePopupInThisLevels.Add(int.Parse(tre[tr9]));
+			for(int i=0;i<levels.Length;i++){
+				mee.SubscribePopupInThisLevels.Add(int.Parse(levels[i]));
 				
 			}	
 			
@@ -535,11 +535,11 @@ public class gameConfigs : MonoBehaviour {
 		}
 		
 		
-		if(nodes2.Attributes.GetNamedItem("fbcoinsgive")!=null)
+		if(skipNode.Attributes.GetNamedItem("fbcoinsgive")!=null)
 		{
-			if(nodes2.Attributes.GetNamedItem("fbcoinsgive").Value.Length>0)
+			if(skipNode.Attributes.GetNamedItem("fbcoinsgive").Value.Length>0)
 			{
-				isFBShareCoinsGive=int.Parse(nodes2.Attributes.GetNamedItem("fbcoinsgive").Value);
+				isFBShareCoinsGive=int.Parse(skipNode.Attributes.GetNamedItem("fbcoinsgive").Value);
 			}
 			else{
 				isFBShareCoinsGive=0;
@@ -549,10 +549,10 @@ public class gameConfigs : MonoBehaviour {
 		//ratepopup
 		
 		
-		XmlNode nodes3=((XmlNode)mee.xmlDoc).SelectNodes("gameconfigs/ratepopup")[0];
-		tempCollect=nodes3.Attributes.GetNamedItem("levelNums").Value;
+		XmlNode ratePopupNode=mee.xmlDoc.SelectNodes("gameconfigs/ratepopup")[0];
+		tempCollect=ratePopupNode.Attributes.GetNamedItem("levelNums").Value;
 		string[] data_ex=new string[1];
-		Rate_text=nodes3.Attributes.GetNamedItem("ratemsg").Value.ToString();
+		Rate_text=ratePopupNode.Attributes.GetNamedItem("ratemsg").Value;
 		if(tempCollect.Contains("_"))
 		{
 			data_ex=tempCollect.Split('_');
@@ -564,19 +564,19 @@ public class gameConfigs : MonoBehaviour {
 				RateLevels_ex.Add(int.Parse(data_ex[i]));
 			}
 		}
-		if( nodes3.Attributes.GetNamedItem("ratecoins") != null && nodes3.Attributes.GetNamedItem("ratecoins").Value.Length > 0)
+		if( ratePopupNode.Attributes.GetNamedItem("ratecoins") != null && ratePopupNode.Attributes.GetNamedItem("ratecoins").Value.Length > 0)
 		{
-			Rate_Coins= int.Parse(nodes3.Attributes.GetNamedItem("ratecoins").Value.ToString());
+			Rate_Coins= int.Parse(ratePopupNode.Attributes.GetNamedItem("ratecoins").Value);
 		}else{
 			Rate_Coins=1000;
 		}
 		
 		
 		
-		XmlNode nodes5=((XmlNode)mee.xmlDoc).SelectNodes("gameconfigs/sharepopup")[0];
-		tempshareCollect=nodes5.Attributes.GetNamedItem("levelNums").Value;
+		XmlNode sharePopupNode=mee.xmlDoc.SelectNodes("gameconfigs/sharepopup")[0];
+		tempshareCollect=sharePopupNode.Attributes.GetNamedItem("levelNums").Value;
 		string[] data_ex5=new string[1];
-		Share_text=nodes5.Attributes.GetNamedItem("sharemsg").Value.ToString();
+		Share_text=sharePopupNode.Attributes.GetNamedItem("sharemsg").Value;
 		if(tempshareCollect.Contains("_"))
 		{
 			data_ex5=tempshareCollect.Split('_');
@@ -588,9 +588,9 @@ public class gameConfigs : MonoBehaviour {
 				ShareLevels_ex.Add(int.Parse(data_ex5[i]));
 			}
 		}
-		if( nodes5.Attributes.GetNamedItem("sharecoins").Value != null && nodes5.Attributes.GetNamedItem("sharecoins").Value.Length > 0)
+		if( sharePopupNode.Attributes.GetNamedItem("sharecoins").Value != null && sharePopupNode.Attributes.GetNamedItem("sharecoins").Value.Length > 0)
 		{
-			Share_Coins= int.Parse(nodes5.Attributes.GetNamedItem("sharecoins").Value.ToString());
+			Share_Coins= int.Parse(sharePopupNode.Attributes.GetNamedItem("sharecoins").Value);
 		}else{
 			Share_Coins=1000;
 		}	
@@ -616,7 +616,7 @@ public class gameConfigs : MonoBehaviour {
 	}
 	void Update() {
 		
-		forRateCheck();
+		checkBackKey();
 	}
 	public void clickstorePHP(string to,string typee){
 		StartCoroutine( clickstore(to,typee));
