@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Security.Cryptography;
-using System.Text;
 using System.Xml;
 using Prime31;
 using UnityEngine;
@@ -101,7 +99,7 @@ public class GameConfigs2015 : MonoBehaviour
 		GPGManager.authenticationSucceededEvent += this.authenticationSucceededEvent;
 		GPGManager.userSignedOutEvent += this.userSignedOutEvent;
 		GPGManager.authenticationFailedEvent += this.HandleauthenticationFailedEvent;
-		if (PlayerPrefs.HasKey("PGSSignedIn"))
+		if (PlayerPrefs.HasKey(GameConfigs2015.PGS_KEY))
 		{
 			PlayGameServices.authenticate();
 		}
@@ -117,7 +115,7 @@ public class GameConfigs2015 : MonoBehaviour
 	private void authenticationSucceededEvent(string param)
 	{
 		Debug.Log("Unity authenticationSucceededEvent1 " + param);
-		PlayerPrefs.SetString("PGSSignedIn", param);
+		PlayerPrefs.SetString(GameConfigs2015.PGS_KEY, param);
 		this.PlayerSigned(true);
 		if (Application.loadedLevelName == "MenuScene")
 		{
@@ -125,14 +123,14 @@ public class GameConfigs2015 : MonoBehaviour
 		}
 	}
 
-	public void PlayerSigned(bool aa)
+	public void PlayerSigned(bool signedIn)
 	{
-		GameConfigs2015.CSignIn = aa;
+		GameConfigs2015.CSignIn = signedIn;
 	}
 
 	private void userSignedOutEvent()
 	{
-		PlayerPrefs.DeleteKey("PGSSignedIn");
+		PlayerPrefs.DeleteKey(GameConfigs2015.PGS_KEY);
 		this.PlayerSigned(false);
 		if (Application.loadedLevelName == "MenuScene")
 		{
@@ -197,9 +195,7 @@ public class GameConfigs2015 : MonoBehaviour
 			{
 				PlayerPrefs.SetString("IsPromocodeUsed", "Used");
 				gameConfigs.mee.jarToast("Successfully Promo Code activated..!");
-				int num = PlayerPrefs.GetInt("CoinsAvalaibleInGame");
-				num += 45000;
-				PlayerPrefs.SetInt("CoinsAvalaibleInGame", num);
+				PlayerPrefs.SetInt("CoinsAvalaibleInGame", PlayerPrefs.GetInt("CoinsAvalaibleInGame") + 45000);
 				GameConfigs2015.PromoCodeActivated = true;
 			}
 			else
@@ -225,14 +221,11 @@ public class GameConfigs2015 : MonoBehaviour
 		}
 		if (dataa == "timuzcoins393")
 		{
-			int num2 = PlayerPrefs.GetInt("CoinsAvalaibleInGame");
-			num2 += 100000;
-			PlayerPrefs.SetInt("CoinsAvalaibleInGame", num2);
+			PlayerPrefs.SetInt("CoinsAvalaibleInGame", PlayerPrefs.GetInt("CoinsAvalaibleInGame") + 100000);
 		}
 		if (dataa.Contains("bribevia3_"))
 		{
-			string s = dataa.Substring(10, dataa.Length - 10);
-			PlayerPrefs.SetInt("UnloackedLevelsCount", int.Parse(s));
+			PlayerPrefs.SetInt("UnloackedLevelsCount", int.Parse(dataa.Substring(10, dataa.Length - 10)));
 		}
 	}
 
@@ -249,56 +242,32 @@ public class GameConfigs2015 : MonoBehaviour
 		}
 	}
 
-	private IEnumerator storeEmail(string lvl)
+	private IEnumerator storeEmail(string email)
 	{
-		if (lvl.Contains(".xml"))
+		if (email.Contains(".xml"))
 		{
-			lvl = lvl.Split(new char[]
-			{
-				'.'
-			})[0];
+			email = email.Split('.')[0];
 		}
-		WWW www = new WWW(string.Concat(new string[]
-		{
-			"http://mailhost.example/apps/bribevia_emailid.php?emailid=",
-			lvl,
-			"&gameno=",
-			gameConfigs.mee.gameXML_ID.ToString()
-		}));
+		WWW www = new WWW("http://mailhost.example/apps/bribevia_emailid.php?emailid=" + email + "&gameno=" + gameConfigs.mee.gameXML_ID);
 		yield return www;
 		if (www.error == null)
 		{
 			MonoBehaviour.print("kovin stored email to server..");
 		}
-		yield break;
 	}
 
-	private IEnumerator referrerstore(string lvl)
+	private IEnumerator referrerstore(string referrer)
 	{
-		string strr;
-		if (lvl.Contains("_"))
+		string url;
+		if (referrer.Contains("_"))
 		{
-			strr = string.Concat(new string[]
-			{
-				"http://downloads.example/gamedownload/download.php?download_from=",
-				lvl.Split(new char[]
-				{
-					'_'
-				})[0],
-				"&download_to=",
-				gameConfigs.gamePackageID,
-				"&d_type=",
-				lvl.Split(new char[]
-				{
-					'_'
-				})[1]
-			});
+			url = "http://downloads.example/gamedownload/download.php?download_from=" + referrer.Split('_')[0] + "&download_to=" + gameConfigs.gamePackageID + "&d_type=" + referrer.Split('_')[1];
 		}
 		else
 		{
-			strr = "http://downloads.example/gamedownload/download.php?download_from=" + lvl + "&download_to=" + gameConfigs.gamePackageID;
+			url = "http://downloads.example/gamedownload/download.php?download_from=" + referrer + "&download_to=" + gameConfigs.gamePackageID;
 		}
-		WWW www = new WWW(strr);
+		WWW www = new WWW(url);
 		yield return www;
 		this.processingRef = false;
 		if (www.error == null)
@@ -310,7 +279,6 @@ public class GameConfigs2015 : MonoBehaviour
 		{
 			MonoBehaviour.print("kovin Error at referrer to server.." + www.error);
 		}
-		yield break;
 	}
 
 	public void onMenuPageAdEvent()
@@ -333,10 +301,10 @@ public class GameConfigs2015 : MonoBehaviour
 		for (int i = 0; i < count; i++)
 		{
 			XmlNode xmlNode = gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/newgame")[i];
-			string value = xmlNode.Attributes.GetNamedItem("packageID").Value;
-			if (!gameConfigs.isGameInstalled(value))
+			string packageID = xmlNode.Attributes.GetNamedItem("packageID").Value;
+			if (!gameConfigs.isGameInstalled(packageID))
 			{
-				GameConfigs2015.allgamesData[i] = value;
+				GameConfigs2015.allgamesData[i] = packageID;
 			}
 		}
 		GameConfigs2015.refreshNewGameData();
@@ -364,10 +332,7 @@ public class GameConfigs2015 : MonoBehaviour
 
 	public static string getPngUrl(string str, string folder)
 	{
-		return folder + str.Split(new char[]
-		{
-			'.'
-		})[2] + ".jpg";
+		return folder + str.Split('.')[2] + ".jpg";
 	}
 
 	public static string getLinkToUrl(string str)
@@ -393,46 +358,42 @@ public class GameConfigs2015 : MonoBehaviour
 			for (int i = 0; i < count; i++)
 			{
 				XmlNode xmlNode = gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/moregame")[i];
-				string value = xmlNode.Attributes.GetNamedItem("packageID").Value;
+				string packageID = xmlNode.Attributes.GetNamedItem("packageID").Value;
 				if (xmlNode.Attributes.GetNamedItem("downloadcoins") != null && xmlNode.Attributes.GetNamedItem("downloadcoins").Value != string.Empty)
 				{
-					GameConfigs2015.FreeCashGames.Add(value);
-					string value2 = xmlNode.Attributes.GetNamedItem("downloadcoins").Value;
-					GameConfigs2015.FreeCashCoins.Add(int.Parse(value2));
+					GameConfigs2015.FreeCashGames.Add(packageID);
+					GameConfigs2015.FreeCashCoins.Add(int.Parse(xmlNode.Attributes.GetNamedItem("downloadcoins").Value));
 				}
 				else
 				{
-					GameConfigs2015.allMoregamesImgData[i] = GameConfigs2015.getPngUrl(value, GameConfigs2015.MoreGamesPngLocation);
-					GameConfigs2015.allMoregamesLinkData[i] = GameConfigs2015.getLinkToUrl(value);
+					GameConfigs2015.allMoregamesImgData[i] = GameConfigs2015.getPngUrl(packageID, GameConfigs2015.MoreGamesPngLocation);
+					GameConfigs2015.allMoregamesLinkData[i] = GameConfigs2015.getLinkToUrl(packageID);
 					GameConfigs2015.mee.StartCoroutine(GameConfigs2015.loadMgImage(i));
 				}
 			}
 		}
-		XmlNode xmlNode2 = gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/ratepopup")[0];
-		string value3 = xmlNode2.Attributes.GetNamedItem("levelNums").Value;
-		string[] array = new string[1];
-		GameConfigs2015.Coins_rate = int.Parse(xmlNode2.Attributes.GetNamedItem("ratecoins").Value.ToString());
-		GameConfigs2015.Rate_text = xmlNode2.Attributes.GetNamedItem("ratemsg").Value.ToString();
-		if (value3.Contains("_"))
+		XmlNode ratePopupNode = gameConfigs.mee.xmlDoc.SelectNodes("gameconfigs/ratepopup")[0];
+		string levelNums = ratePopupNode.Attributes.GetNamedItem("levelNums").Value;
+		string[] levels = new string[1];
+		GameConfigs2015.Coins_rate = int.Parse(ratePopupNode.Attributes.GetNamedItem("ratecoins").Value);
+		GameConfigs2015.Rate_text = ratePopupNode.Attributes.GetNamedItem("ratemsg").Value;
+		if (levelNums.Contains("_"))
 		{
-			array = value3.Split(new char[]
-			{
-				'_'
-			});
+			levels = levelNums.Split('_');
 		}
 		else
 		{
-			array[0] = value3;
+			levels[0] = levelNums;
 		}
-		if (array.Length > 0)
+		if (levels.Length > 0)
 		{
-			for (int j = 0; j < array.Length; j++)
+			for (int j = 0; j < levels.Length; j++)
 			{
-				GameConfigs2015.RateLevels_ex.Add(int.Parse(array[j]));
+				GameConfigs2015.RateLevels_ex.Add(int.Parse(levels[j]));
 			}
 		}
-		GameConfigs2015.FBShare_Coins = int.Parse(xmlNode2.Attributes.GetNamedItem("ratecoins").Value.ToString());
-		GameConfigs2015.FBShare_text = xmlNode2.Attributes.GetNamedItem("ratemsg").Value.ToString();
+		GameConfigs2015.FBShare_Coins = int.Parse(ratePopupNode.Attributes.GetNamedItem("ratecoins").Value);
+		GameConfigs2015.FBShare_text = ratePopupNode.Attributes.GetNamedItem("ratemsg").Value;
 	}
 
 	public static void refreshNewGameData()
@@ -447,14 +408,14 @@ public class GameConfigs2015 : MonoBehaviour
 			GameConfigs2015.mee.StartCoroutine(GameConfigs2015.loadImage(uri));
 			return;
 		}
-		foreach (string text in GameConfigs2015.allgamesData)
+		foreach (string packageID in GameConfigs2015.allgamesData)
 		{
-			if (text != null && !PlayerPrefs.GetString("newgames", string.Empty).Contains(text))
+			if (packageID != null && !PlayerPrefs.GetString("newgames", string.Empty).Contains(packageID))
 			{
-				GameConfigs2015.currenGame = text;
-				string uri2 = GameConfigs2015.getPngUrl(GameConfigs2015.currenGame, GameConfigs2015.newGamesPngLocation);
-				MonoBehaviour.print("--- image load link 2222:::" + uri2);
-				GameConfigs2015.mee.StartCoroutine(GameConfigs2015.loadImage(uri2));
+				GameConfigs2015.currenGame = packageID;
+				string uri = GameConfigs2015.getPngUrl(GameConfigs2015.currenGame, GameConfigs2015.newGamesPngLocation);
+				MonoBehaviour.print("--- image load link 2222:::" + uri);
+				GameConfigs2015.mee.StartCoroutine(GameConfigs2015.loadImage(uri));
 				break;
 			}
 		}
@@ -463,8 +424,7 @@ public class GameConfigs2015 : MonoBehaviour
 	public static void downLoadNewGame()
 	{
 		PlayerPrefs.SetString("CClaiming", GameConfigs2015.currenGame);
-		string value = PlayerPrefs.GetString("newgames", string.Empty) + "_" + GameConfigs2015.currenGame;
-		PlayerPrefs.SetString("newgames", value);
+		PlayerPrefs.SetString("newgames", PlayerPrefs.GetString("newgames", string.Empty) + "_" + GameConfigs2015.currenGame);
 		gameConfigs.mee.jarToast("Come back and Claim after installed the game");
 		Application.OpenURL("market://details?id=" + PlayerPrefs.GetString("CClaiming") + "&referrer=TrainSim2016_2lives");
 	}
@@ -486,18 +446,18 @@ public class GameConfigs2015 : MonoBehaviour
 			return true;
 		}
 		gameConfigs.mee.jarToast("Install Game to claim Lives.");
-		GameConfigs2015.mee.Invoke("trythis", 1f);
+		GameConfigs2015.mee.Invoke("openClaimingGame", 1f);
 		return false;
 	}
 
-	private void trythis()
+	private void openClaimingGame()
 	{
 		Application.OpenURL("market://details?id=" + PlayerPrefs.GetString("CClaiming") + "&referrer=TrainSim2016_2lives");
 	}
 
-	public static IEnumerator loadImage(string imgg)
+	public static IEnumerator loadImage(string url)
 	{
-		WWW loadpng = new WWW(imgg);
+		WWW loadpng = new WWW(url);
 		yield return loadpng;
 		if (loadpng.error == null)
 		{
@@ -507,7 +467,6 @@ public class GameConfigs2015 : MonoBehaviour
 		{
 			Debug.Log("Kovin no Image Loaded.." + loadpng.error);
 		}
-		yield break;
 	}
 
 	public static IEnumerator loadMgImage(int index)
@@ -516,13 +475,11 @@ public class GameConfigs2015 : MonoBehaviour
 		yield return loadpng;
 		if (loadpng != null && loadpng.error == null)
 		{
-			Texture texture = loadpng.texture;
 			if (!GameConfigs2015.MoreGameImages.ContainsKey(GameConfigs2015.allMoregamesImgData[index]))
 			{
-				GameConfigs2015.MoreGameImages.Add(GameConfigs2015.allMoregamesImgData[index], texture);
+				GameConfigs2015.MoreGameImages.Add(GameConfigs2015.allMoregamesImgData[index], loadpng.texture);
 			}
 		}
-		yield break;
 	}
 
 	public static IEnumerator DownloadGameImage()
@@ -533,7 +490,6 @@ public class GameConfigs2015 : MonoBehaviour
 		{
 			GameConfigs2015.FreeDownloaadGamePic = loadpng.texture;
 		}
-		yield break;
 	}
 
 	private void loadSnapshotSucceededEvent(GPGSnapshot snapshot)
