@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -14,9 +13,9 @@ public class ImageLoader : MonoBehaviour
 
 	public void loadImageForMenuAd(string menuAdVal, string imageToLoad)
 	{
-		int num;
-		int.TryParse(menuAdVal, out num);
-		if (num == 1 && imageToLoad != null && imageToLoad.Length > 2)
+		int menuAdFlag;
+		int.TryParse(menuAdVal, out menuAdFlag);
+		if (menuAdFlag == 1 && imageToLoad != null && imageToLoad.Length > 2)
 		{
 			base.StartCoroutine(this.LoadImage(imageToLoad));
 		}
@@ -25,7 +24,7 @@ public class ImageLoader : MonoBehaviour
 			MonoBehaviour.print("kovin nomenu ad require..");
 			if (this.menuLevelLoadTime != 0)
 			{
-				base.Invoke("loadmenusomedelay", (float)this.menuLevelLoadTime);
+				base.Invoke("loadmenusomedelay", this.menuLevelLoadTime);
 			}
 			else
 			{
@@ -44,26 +43,25 @@ public class ImageLoader : MonoBehaviour
 		this.AsyncOperationObj = Application.LoadLevelAsync(this.menuLevelName);
 	}
 
-	private IEnumerator LoadImage(string imgg)
+	private IEnumerator LoadImage(string url)
 	{
 		this.isShowingMenuAd = true;
-		this.www2 = new WWW(imgg);
-		yield return this.www2;
-		if (this.www2.error == null)
+		this.www = new WWW(url);
+		yield return this.www;
+		if (this.www.error == null)
 		{
 			this.menuImg = new GameObject();
 			this.menuImg.AddComponent<GUITexture>();
 			this.menuImg.transform.localScale = Vector3.zero;
-			this.menuImg.GetComponent<GUITexture>().pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+			this.menuImg.GetComponent<GUITexture>().pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
 			this.menuImg.transform.position = new Vector3(0f, 0f, 11f);
-			this.menuImg.GetComponent<GUITexture>().texture = this.www2.texture;
+			this.menuImg.GetComponent<GUITexture>().texture = this.www.texture;
 		}
 		else
 		{
 			this.loadmenusomedelay();
-			MonoBehaviour.print("kovin pic png NOT loaded IO=" + imgg);
+			MonoBehaviour.print("kovin pic png NOT loaded IO=" + url);
 		}
-		yield break;
 	}
 
 	private void Start()
@@ -73,10 +71,7 @@ public class ImageLoader : MonoBehaviour
 		if (this.closeBtn == null || this.closeBtn.normal.background == null)
 		{
 			Debug.LogWarning("Hello...Pls add Close button image to the CloseBtn style in ImageLoader.cs");
-			new AndroidJavaClass("com.example.passmsg.MainActivity").CallStatic("showUnityMsg", new object[]
-			{
-				"Check: Close Button In ImageLoader."
-			});
+			new AndroidJavaClass("com.example.passmsg.MainActivity").CallStatic("showUnityMsg", "Check: Close Button In ImageLoader.");
 		}
 	}
 
@@ -84,18 +79,18 @@ public class ImageLoader : MonoBehaviour
 	{
 		if (this.menuImg != null)
 		{
-			if (!this.closeButtonIsLeftSide && GUI.Button(new Rect((float)(Screen.width - Screen.width / 12), 10f, (float)(Screen.width / 15), (float)(Screen.width / 15)), string.Empty, this.closeBtn))
+			if (!this.closeButtonIsLeftSide && GUI.Button(new Rect(Screen.width - Screen.width / 12, 10f, Screen.width / 15, Screen.width / 15), string.Empty, this.closeBtn))
 			{
-				this.menuClickFun();
+				this.closeMenuAd();
 			}
-			if (this.closeButtonIsLeftSide && GUI.Button(new Rect((float)(Screen.width / 12), 10f, (float)(Screen.width / 15), (float)(Screen.width / 15)), string.Empty, this.closeBtn))
+			if (this.closeButtonIsLeftSide && GUI.Button(new Rect(Screen.width / 12, 10f, Screen.width / 15, Screen.width / 15), string.Empty, this.closeBtn))
 			{
-				this.menuClickFun();
+				this.closeMenuAd();
 			}
 		}
 	}
 
-	private void menuClickFun()
+	private void closeMenuAd()
 	{
 		UnityEngine.Object.Destroy(this.menuImg);
 		base.enabled = false;
@@ -107,7 +102,7 @@ public class ImageLoader : MonoBehaviour
 	{
 		if (Input.GetMouseButtonUp(0))
 		{
-			this.MovementControl(Input.mousePosition);
+			this.checkMenuAdClick(Input.mousePosition);
 		}
 		if (this.AsyncOperationObj != null)
 		{
@@ -116,18 +111,18 @@ public class ImageLoader : MonoBehaviour
 			this.ProgressBar.transform.localScale = this.progressBarLocalScale;
 			this.ProgressStatus.GetComponent<Text>().text = ((int)(this.progressBarLocalScale.x * 100f)).ToString() + "%";
 		}
-		if (this.isShowingMenuAd && this.AsyncOperationObj == null && this.www2 != null)
+		if (this.isShowingMenuAd && this.AsyncOperationObj == null && this.www != null)
 		{
-			this.progressBarLocalScale.x = this.www2.progress;
+			this.progressBarLocalScale.x = this.www.progress;
 			this.progressBarLocalScale.x = Mathf.Clamp(this.progressBarLocalScale.x, 0f, 1f);
 			this.ProgressBar.transform.localScale = this.progressBarLocalScale;
 			this.ProgressStatus.GetComponent<Text>().text = ((int)(this.progressBarLocalScale.x * 100f)).ToString() + "%";
 		}
 	}
 
-	private void MovementControl(Vector2 position)
+	private void checkMenuAdClick(Vector2 position)
 	{
-		if (new Rect(this.closeButtonIsLeftSide ? (float)(Screen.width / 12) : (float)(Screen.width - Screen.width / 12), 10f, (float)(Screen.width / 15), (float)(Screen.width / 15)).Contains(new Vector2(position.x, (float)Screen.height - position.y)))
+		if (new Rect(this.closeButtonIsLeftSide ? Screen.width / 12 : Screen.width - Screen.width / 12, 10f, Screen.width / 15, Screen.width / 15).Contains(new Vector2(position.x, Screen.height - position.y)))
 		{
 			return;
 		}
@@ -139,10 +134,7 @@ public class ImageLoader : MonoBehaviour
 				base.enabled = false;
 				UnityEngine.Object.Destroy(this.menuImg);
 				Analytics.gua.sendEventHit("NewAd", "MenuAdClicked", null, -1);
-				gameConfigs.mee.clickstorePHP(gameConfigs.menuAdClickLink.Split(new char[]
-				{
-					'='
-				})[1], "menuad");
+				gameConfigs.mee.clickstorePHP(gameConfigs.menuAdClickLink.Split('=')[1], "menuad");
 				if (gameConfigs.menuAdClickLink.Contains("referrer"))
 				{
 					Application.OpenURL(gameConfigs.menuAdClickLink);
@@ -160,7 +152,7 @@ public class ImageLoader : MonoBehaviour
 				base.enabled = false;
 				if (this.menuLevelLoadTime != 0)
 				{
-					base.Invoke("loadmenusomedelay", (float)this.menuLevelLoadTime);
+					base.Invoke("loadmenusomedelay", this.menuLevelLoadTime);
 				}
 				else
 				{
@@ -196,7 +188,7 @@ public class ImageLoader : MonoBehaviour
 
 	private Vector3 progressBarLocalScale;
 
-	private WWW www2;
+	private WWW www;
 
 	private bool isShowingMenuAd;
 
