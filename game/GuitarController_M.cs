@@ -115,7 +115,7 @@ public class GuitarController_M : MonoBehaviour {
             delayValue=0;
         }
 
-        CallAddHere();
+        CallAdHere();
     }
 
     
@@ -136,7 +136,7 @@ public class GuitarController_M : MonoBehaviour {
             delayValue = 0;
         }
 
-        CallAddHere();
+        CallAdHere();
     }
     public void String3()
     {
@@ -155,7 +155,7 @@ public class GuitarController_M : MonoBehaviour {
             delayValue = 0;
         }
 
-        CallAddHere();
+        CallAdHere();
     }
     public void String4()
     {
@@ -174,7 +174,7 @@ public class GuitarController_M : MonoBehaviour {
             delayValue = 0;
         }
 
-        CallAddHere();
+        CallAdHere();
     }
     public void String5()
     {
@@ -193,7 +193,7 @@ public class GuitarController_M : MonoBehaviour {
             delayValue = 0;
         }
 
-        CallAddHere();
+        CallAdHere();
     }
     public void String6()
     {
@@ -212,23 +212,23 @@ public class GuitarController_M : MonoBehaviour {
             delayValue = 0;
         }
 
-        CallAddHere();
+        CallAdHere();
     }
 
-    void InstantiateVibrateStringSilver(int indexx)
+    void InstantiateVibrateStringSilver(int index)
     {
-       GameObject temp_var = (GameObject)Instantiate(stringPrefSilver, instandLinePos[indexx], Quaternion.identity);
+       GameObject temp_var = (GameObject)Instantiate(stringPrefSilver, instandLinePos[index], Quaternion.identity);
         // The parent is set before localPosition so the copied local position is read in the same
         // parent space as the named string.
         temp_var.transform.parent = stringss.transform.parent;
-        if (indexx == 0)
+        if (index == 0)
         {
             // String1 and String2 must be findable by name in the scene. The Y scale makes these
             // strings thinner than the lower ones (0.8 and 1).
             temp_var.transform.localPosition = GameObject.Find("String1").transform.localPosition;
             temp_var.transform.localScale = new Vector3(1, 0.8f, 1);
         }
-        if (indexx == 1)
+        if (index == 1)
         {
             temp_var.transform.localPosition = GameObject.Find("String2").transform.localPosition;
             temp_var.transform.localScale = new Vector3(1, 1f, 1);
@@ -265,7 +265,7 @@ public class GuitarController_M : MonoBehaviour {
         
     }
 
-    void CallAddHere()
+    void CallAdHere()
     {
         if (gameConfigs.mee)
         {
@@ -338,16 +338,16 @@ public class GuitarController_M : MonoBehaviour {
 
     public void savedata()
     {
-        int[] a = new int[adclip.Count];
+        int[] clips = new int[adclip.Count];
         for (int i = 0; i < adclip.Count; i++)
         {
-            a[i] = adclip[i];
+            clips[i] = adclip[i];
         }
 
-        int[] b = new int[adclipdelay.Count];
+        int[] delays = new int[adclipdelay.Count];
         for (int i = 0; i < adclipdelay.Count; i++)
         {
-            b[i] = adclipdelay[i];
+            delays[i] = adclipdelay[i];
         }
 
         // Slots rotate 1..10 so the oldest recording is overwritten. A stored value of 0 (none
@@ -366,8 +366,8 @@ public class GuitarController_M : MonoBehaviour {
         PlayerPrefs.SetInt(GameEnums.AudioSave, unitIndex);
         // Notes and delays go to parallel arrays under the same slot number. An empty recording
         // still takes a slot.
-        PlayerPrefsX.SetIntArray("Save" + unitIndex, a);
-        PlayerPrefsX.SetIntArray("Savedelay" + unitIndex, b);
+        PlayerPrefsX.SetIntArray("Save" + unitIndex, clips);
+        PlayerPrefsX.SetIntArray("Savedelay" + unitIndex, delays);
         adclipdelay.Clear();
         adclip.Clear();
 
@@ -452,19 +452,19 @@ public class GuitarController_M : MonoBehaviour {
     public void getalldata(int index)
     {
         playIndex = index;
-        int[] temp = PlayerPrefsX.GetIntArray("Save" + playIndex);
+        int[] savedClips = PlayerPrefsX.GetIntArray("Save" + playIndex);
 
         adclip = new List<int>();
-        for (int j = 0; j < temp.Length; j++)
+        for (int j = 0; j < savedClips.Length; j++)
         {
-            adclip.Add(temp[j]);
+            adclip.Add(savedClips[j]);
         }
-        int[] temp1 = PlayerPrefsX.GetIntArray("Savedelay" + playIndex);
+        int[] savedDelays = PlayerPrefsX.GetIntArray("Savedelay" + playIndex);
 
         adclipdelay = new List<int>();
-        for (int j = 0; j < temp1.Length; j++)
+        for (int j = 0; j < savedDelays.Length; j++)
         {
-            adclipdelay.Add(temp1[j]);
+            adclipdelay.Add(savedDelays[j]);
         }
         playValue = 0;
         lessdelay();
