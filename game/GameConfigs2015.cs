@@ -105,9 +105,9 @@ public class GameConfigs2015 : MonoBehaviour
 		}
 	}
 
-	private void HandleauthenticationFailedEvent(string obj)
+	private void HandleauthenticationFailedEvent(string error)
 	{
-		Debug.Log("Kovin Authentication failed because of : " + obj);
+		Debug.Log("Kovin Authentication failed because of : " + error);
 		GameConfigs2015.ShowAchievementsOnSignIn = false;
 		GameConfigs2015.ShowLeaderBoardsOnSignIn = false;
 	}

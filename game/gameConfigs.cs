@@ -551,17 +551,17 @@ public class gameConfigs : MonoBehaviour {
 		
 		XmlNode ratePopupNode=mee.xmlDoc.SelectNodes("gameconfigs/ratepopup")[0];
 		tempCollect=ratePopupNode.Attributes.GetNamedItem("levelNums").Value;
-		string[] data_ex=new string[1];
+		string[] rateLevelNums=new string[1];
 		Rate_text=ratePopupNode.Attributes.GetNamedItem("ratemsg").Value;
 		if(tempCollect.Contains("_"))
 		{
-			data_ex=tempCollect.Split('_');
+			rateLevelNums=tempCollect.Split('_');
 		}else{
-			data_ex[0]=tempCollect;
+			rateLevelNums[0]=tempCollect;
 		}
-		if(data_ex.Length>0){
-			for(int i=0;i<data_ex.Length;i++){
-				RateLevels_ex.Add(int.Parse(data_ex[i]));
+		if(rateLevelNums.Length>0){
+			for(int i=0;i<rateLevelNums.Length;i++){
+				RateLevels_ex.Add(int.Parse(rateLevelNums[i]));
 			}
 		}
 		if( ratePopupNode.Attributes.GetNamedItem("ratecoins") != null && ratePopupNode.Attributes.GetNamedItem("ratecoins").Value.Length > 0)
@@ -575,17 +575,17 @@ public class gameConfigs : MonoBehaviour {
 		
 		XmlNode sharePopupNode=mee.xmlDoc.SelectNodes("gameconfigs/sharepopup")[0];
 		tempshareCollect=sharePopupNode.Attributes.GetNamedItem("levelNums").Value;
-		string[] data_ex5=new string[1];
+		string[] shareLevelNums=new string[1];
 		Share_text=sharePopupNode.Attributes.GetNamedItem("sharemsg").Value;
 		if(tempshareCollect.Contains("_"))
 		{
-			data_ex5=tempshareCollect.Split('_');
+			shareLevelNums=tempshareCollect.Split('_');
 		}else{
-			data_ex5[0]=tempshareCollect;
+			shareLevelNums[0]=tempshareCollect;
 		}
-		if(data_ex5.Length>0){
-			for(int i=0;i<data_ex5.Length;i++){
-				ShareLevels_ex.Add(int.Parse(data_ex5[i]));
+		if(shareLevelNums.Length>0){
+			for(int i=0;i<shareLevelNums.Length;i++){
+				ShareLevels_ex.Add(int.Parse(shareLevelNums[i]));
 			}
 		}
 		if( sharePopupNode.Attributes.GetNamedItem("sharecoins").Value != null && sharePopupNode.Attributes.GetNamedItem("sharecoins").Value.Length > 0)
